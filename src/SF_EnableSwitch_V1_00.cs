@@ -26,7 +26,7 @@ public class SF_EnableSwitch_V1_00
 
 	public bool Q_R_TRIG_Reset;
 
-	public R_TRIG R_TRIG_Reset;
+	public R_TRIG R_TRIG_Reset = new R_TRIG();
 
 	public bool Ready;
 
@@ -44,35 +44,35 @@ public class SF_EnableSwitch_V1_00
 
 	public static bool __CONST_BOOL_0;
 
-	public static bool __CONST_BOOL_1;
+	public static bool __CONST_BOOL_1 = true;
 
 	public static bool __CONST_SAFEBOOL_0;
 
 	public static ushort __CONST_WORD_0;
 
-	public static ushort __CONST_WORD_32768;
+	public static ushort __CONST_WORD_32768 = 32768;
 
-	public static ushort __CONST_WORD_32772;
+	public static ushort __CONST_WORD_32772 = 32772;
 
-	public static ushort __CONST_WORD_32773;
+	public static ushort __CONST_WORD_32773 = 32773;
 
-	public static ushort __CONST_WORD_32774;
+	public static ushort __CONST_WORD_32774 = 32774;
 
-	public static ushort __CONST_WORD_32775;
+	public static ushort __CONST_WORD_32775 = 32775;
 
-	public static ushort __CONST_WORD_49152;
+	public static ushort __CONST_WORD_49152 = 49152;
 
-	public static ushort __CONST_WORD_49153;
+	public static ushort __CONST_WORD_49153 = 49153;
 
-	public static ushort __CONST_WORD_49154;
+	public static ushort __CONST_WORD_49154 = 49154;
 
-	public static ushort __CONST_WORD_49168;
+	public static ushort __CONST_WORD_49168 = 49168;
 
-	public static ushort __CONST_WORD_49184;
+	public static ushort __CONST_WORD_49184 = 49184;
 
-	public static ushort __CONST_WORD_49200;
+	public static ushort __CONST_WORD_49200 = 49200;
 
-	public static ushort __CONST_WORD_49216;
+	public static ushort __CONST_WORD_49216 = 49216;
 
 	public void __coldstart()
 	{
