@@ -112,10 +112,8 @@ public class SF_EnableSwitch_V1_00
 		// The reset edge detector is clocked before the state logic, so Q_R_TRIG_Reset already
 		// reflects this cycle's Reset when the reset branches test it.
 		R_TRIG_Reset.CLK = Reset;
-		SF_EnableSwitch_V1_00 instance = this;
-		R_TRIG rTrig = R_TRIG_Reset;
 		R_TRIG_Reset.__R_TRIG();
-		instance.Q_R_TRIG_Reset = rTrig.Q;
+		Q_R_TRIG_Reset = R_TRIG_Reset.Q;
 		// The two channels decode into exactly one position. Position1 is Ch1 low with Ch2 high.
 		// Position2 is both channels high. Position3 covers the other two combinations: both low,
 		// or Ch1 only.
