@@ -6,7 +6,7 @@ public class SF_EnableSwitch_V1_00
 
 	public bool Error;
 
-	public bool InteranlSafetyActive;
+	public bool InternalSafetyActive;
 
 	public bool InternalPosition1;
 
@@ -79,7 +79,7 @@ public class SF_EnableSwitch_V1_00
 		Activate = __CONST_BOOL_0;
 		DiagCode = __CONST_WORD_0;
 		Error = __CONST_BOOL_0;
-		InteranlSafetyActive = __CONST_BOOL_0;
+		InternalSafetyActive = __CONST_BOOL_0;
 		InternalPosition1 = __CONST_BOOL_0;
 		InternalPosition2 = __CONST_BOOL_0;
 		InternalPosition3 = __CONST_BOOL_0;
@@ -105,7 +105,7 @@ public class SF_EnableSwitch_V1_00
 	/// </summary>
 	public void __SF_EnableSwitch_V1_00()
 	{
-		InteranlSafetyActive = S_SafetyActive;
+		InternalSafetyActive = S_SafetyActive;
 		InternalS_EnableSwitchCh1 = S_EnableSwitchCh1;
 		InternalS_EnableSwitchCh2 = S_EnableSwitchCh2;
 		InternalS_AutoReset = S_AutoReset;
@@ -123,7 +123,7 @@ public class SF_EnableSwitch_V1_00
 		InternalState1 = InternalState;
 		// These two calls come before the state dispatch and use S_SafetyActive and Activate. They
 		// let those inputs override whatever state was stored from the previous cycle.
-		InternalState = ACTF.__ACTF(((!InteranlSafetyActive != false) ? true : false), __CONST_WORD_32772, InternalState1);
+		InternalState = ACTF.__ACTF(((!InternalSafetyActive != false) ? true : false), __CONST_WORD_32772, InternalState1);
 		InternalState1 = InternalState;
 		InternalState = ACTF.__ACTF(Activate, InternalState1, __CONST_WORD_0);
 		if (InternalState == __CONST_WORD_0)
@@ -132,7 +132,7 @@ public class SF_EnableSwitch_V1_00
 		}
 		else if (InternalState == __CONST_WORD_32772)
 		{
-			InternalState = ACTF.__ACTF(InteranlSafetyActive, __CONST_WORD_32773, __CONST_WORD_32772);
+			InternalState = ACTF.__ACTF(InternalSafetyActive, __CONST_WORD_32773, __CONST_WORD_32772);
 		}
 		else if (InternalState == __CONST_WORD_32773)
 		{

@@ -35,7 +35,7 @@ public class SF_EnableSwitch_V1_00Tests
 
 		block.__coldstart();
 		Assert.All(new[] { block.Activate, block.S_SafetyActive, block.S_EnableSwitchCh1, block.S_EnableSwitchCh2, block.S_AutoReset, block.Reset,
-			block.Ready, block.S_EnableSwitchOut, block.Error, block.InteranlSafetyActive, block.InternalPosition1, block.InternalPosition2, block.InternalPosition3,
+			block.Ready, block.S_EnableSwitchOut, block.Error, block.InternalSafetyActive, block.InternalPosition1, block.InternalPosition2, block.InternalPosition3,
 			block.InternalS_AutoReset, block.InternalS_EnableSwitchCh1, block.InternalS_EnableSwitchCh2, block.Q_R_TRIG_Reset }, Assert.False);
 		Assert.Equal(new ushort[] { 0, 0, 0 }, new[] { block.DiagCode, block.InternalState, block.InternalState1 });
 
